@@ -46,13 +46,13 @@ namespace Com.BeltaLix.Html
 			endtag = new Regex("^</");
 			closetag = new Regex("^>");
 			endsingletag = new Regex("^/?>");
-			tagname = new Regex("^(([a-zA-Z][a-zA-Z0-9\\.\\-]*) *)", RegexOptions.Multiline);
-			endtagname = new Regex("^([a-zA-Z][a-zA-Z0-9\\.\\-]*)( *>)", RegexOptions.Multiline);
+			tagname = new Regex("^(([a-zA-Z][a-zA-Z0-9\\.\\-]*) *)");
+			endtagname = new Regex("^([a-zA-Z][a-zA-Z0-9\\.\\-]*)( *>)");
 			commentstart = new Regex("^(<!)");
 			comment_finish = new Regex("^([^>]*?)>", RegexOptions.Multiline);
-			attribute = new Regex("^(([a-zA-Z][a-zA-Z0-9.\\-_:]*) *)", RegexOptions.Multiline);
-			unquotedvalue = new Regex("(^= *([^\"'> ][^> ]*) *)", RegexOptions.Multiline);
-			quotedvalue = new Regex("(^= *([\"])(.*?)([\"]) *)", RegexOptions.Multiline);
+			attribute = new Regex("^(([a-zA-Z][a-zA-Z0-9.\\-_:]*) *)");
+			unquotedvalue = new Regex("(^= *([^\"'> ][^> ]*) *)");
+			quotedvalue = new Regex("(^= *([\"])(.*?)([\"]) *)");
 		}
 
 		/// <summary>

@@ -69,6 +69,13 @@ namespace HtmlParserTests.Markup
 			Assert.AreEqual("10", this.attributes["width"]);
 			Assert.AreEqual("hidden", this.attributes["hidden"]);
 			Assert.AreEqual("2", this.attributes["id"]);
+
+			// Words and values at the start of later lines stay in the text.
+			parser.Process("<p hidden>\nHello\n=b\n=\"a\"");
+
+			Assert.AreEqual(1, this.attributes.Count);
+			Assert.AreEqual("hidden", this.attributes["hidden"]);
+			Assert.AreEqual(new string[] { "Start Div", "Start p", "Text \nHello\n=b\n=\"a\"" }, this.events);
 		}
 
 		[Test]
@@ -86,13 +93,14 @@ namespace HtmlParserTests.Markup
 		[Test]
 		public void TestMalformed()
 		{
-			// "</" without a name is dropped and what follows it is text; a tag that never closes
-			// is dropped whole.
+			// "<" or "</" without a name is dropped and what follows it is text, even a name on a
+			// later line; a tag that never closes is dropped whole.
 			parser.Process("a</ >b<p x");
+			parser.Process("1 < 2\n</ >\nend>");
 
 			Assert.AreEqual(0, endTagCount);
 			Assert.AreEqual(0, startTagCount);
-			Assert.AreEqual(new string[] { "Text a", "Text  >b" }, this.events);
+			Assert.AreEqual(new string[] { "Text a", "Text  >b", "Text 1 ", "Text  2\n", "Text  >\nend>" }, this.events);
 		}
 	}
 }
