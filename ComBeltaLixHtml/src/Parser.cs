@@ -73,7 +73,7 @@ namespace Com.BeltaLix.Html
 				Match matchET = endtag.Match(text);
 				// Tested before the end and start tags, since "<!" would also satisfy the bare "<"
 				// start pattern.
-				Match matchComCM = commentstart.Match(text);
+				Match matchCommentStart = commentstart.Match(text);
 				
 				// New Content
 				if (matchText.Success) 
@@ -86,17 +86,17 @@ namespace Com.BeltaLix.Html
 					}
 				}
 				// Comments and Declarations
-				else if (matchComCM.Success) 
+				else if (matchCommentStart.Success) 
 				{
-					text = text.Remove(matchComCM.Index, matchComCM.Length);
+					text = text.Remove(matchCommentStart.Index, matchCommentStart.Length);
 					StringBuilder commentBld = new StringBuilder();
 					// The lazy match stops at the first ">". For example, "<!-- a -->" yields "--
 					// a --", with the dashes kept.
-					Match matchComCMF = comment_finish.Match(text);
-					if (matchComCMF.Success) 
+					Match matchCommentFinish = comment_finish.Match(text);
+					if (matchCommentFinish.Success) 
 					{
-						text = text.Remove(matchComCMF.Index, matchComCMF.Length);
-						commentBld.Append(matchComCMF.Groups[1].Value.ToString());
+						text = text.Remove(matchCommentFinish.Index, matchCommentFinish.Length);
+						commentBld.Append(matchCommentFinish.Groups[1].Value.ToString());
 						String comment = commentBld.ToString();
 						// Only text that begins with "--" counts as a comment. Anything else after
 						// "<!", such as a doctype, is reported as a declaration.
@@ -168,7 +168,7 @@ namespace Com.BeltaLix.Html
 				// Tag names are reported in their original case, but attribute names are
 				// lowercased. A repeated attribute name overwrites the earlier value.
 				Match matchAttribute = attribute.Match(text);
-				Hashtable options = new Hashtable();
+				Hashtable attributes = new Hashtable();
 				while(matchAttribute.Success) 
 				{
 					text = text.Remove(matchAttribute.Index, matchAttribute.Length);
@@ -206,7 +206,7 @@ namespace Com.BeltaLix.Html
 						val = new StringBuilder(name).ToString();
 					}
 
-					options[name] = val;
+					attributes[name] = val;
 
 					matchAttribute = attribute.Match(text);
 				}
@@ -222,7 +222,7 @@ namespace Com.BeltaLix.Html
 
 					if (StartTag != null)
 					{
-						StartEvent se = new StartEvent(tagn, options);
+						StartEvent se = new StartEvent(tagn, attributes);
 						StartTag(this, new StartTagEventArgs(se));
 					}
 					 
@@ -250,7 +250,7 @@ namespace Com.BeltaLix.Html
 					
 					if (StartTag != null) 
 					{
-						StartEvent se = new StartEvent(tagn, options);
+						StartEvent se = new StartEvent(tagn, attributes);
 						StartTag(this, new StartTagEventArgs(se));
 					}
 					if (EndTag != null) 
