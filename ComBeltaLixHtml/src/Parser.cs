@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Globalization;
-using System.Text;
 using System.Text.RegularExpressions;
 
 namespace Com.BeltaLix.Html
@@ -89,15 +88,13 @@ namespace Com.BeltaLix.Html
 				else if (matchCommentStart.Success) 
 				{
 					text = text.Remove(matchCommentStart.Index, matchCommentStart.Length);
-					StringBuilder commentBld = new StringBuilder();
 					// The lazy match stops at the first ">". For example, "<!-- a -->" yields "--
 					// a --", with the dashes kept.
 					Match matchCommentFinish = comment_finish.Match(text);
 					if (matchCommentFinish.Success) 
 					{
 						text = text.Remove(matchCommentFinish.Index, matchCommentFinish.Length);
-						commentBld.Append(matchCommentFinish.Groups[1].Value.ToString());
-						String comment = commentBld.ToString();
+						String comment = matchCommentFinish.Groups[1].Value;
 						// Only text that begins with "--" counts as a comment. Anything else after
 						// "<!", such as a doctype, is reported as a declaration.
 						if (comment.StartsWith("--"))
@@ -162,7 +159,6 @@ namespace Com.BeltaLix.Html
 			{
 				text = text.Remove(matchTagname.Index, matchTagname.Length);
 
-				string all 		= matchTagname.Groups[1].ToString();
 				string tagn 	= matchTagname.Groups[2].ToString();
 
 				// Tag names are reported in their original case, but attribute names are
@@ -174,7 +170,6 @@ namespace Com.BeltaLix.Html
 					text = text.Remove(matchAttribute.Index, matchAttribute.Length);
 
 					string name 	= matchAttribute.Groups[2].ToString().ToLower(CultureInfo.InvariantCulture);
-					all 		= new StringBuilder(all + matchAttribute.Groups[2]).ToString();
 					string val 		= null;
 
 					// The unquoted pattern cannot begin with a quote, so at most one of these two
@@ -187,23 +182,18 @@ namespace Com.BeltaLix.Html
 					{
 						text = text.Remove(matchUnquotedValue.Index, matchUnquotedValue.Length);
 
-						// Handle all
-						all = new StringBuilder(all + matchUnquotedValue.Groups[1]).ToString();
-
 						val = matchUnquotedValue.Groups[2].ToString();
 					} 
 					else if (matchQuotedValue.Success) 
 					{
 						text = text.Remove(matchQuotedValue.Index, matchQuotedValue.Length);
 
-						all = new StringBuilder(all + matchQuotedValue.Groups[1]).ToString();
-
 						val = matchQuotedValue.Groups[3].ToString();
 					}
 					else
 					{
 						// Default Value Attribute
-						val = new StringBuilder(name).ToString();
+						val = name;
 					}
 
 					attributes[name] = val;
